@@ -1,0 +1,131 @@
+using UnityEngine;
+using System.Collections.Generic;
+public class Store_RS: MonoBehaviour {
+	
+	public GUITexture Btn_Buy_NoAds;
+	public GUITexture Btn_Buy_UnLckAllTrucks;
+	public GUITexture Btn_Buy_UnLckLvlnTrucks;
+
+	
+	void Start () {
+		checkLocks ();
+
+		string key ="YOUR_GOOGLE_PLAY_LICENSE_KEY";
+		GoogleIAB.init(key);
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+		string[] skus=new string[]{
+			"com.daldalor.donttapthewrongguy.noads",
+			"com.daldalor.donttapthewrongguy.noads",
+			"com.daldalor.donttapthewrongguy.noads"
+		};
+		GoogleIAB.queryInventory(skus);
+		checkLocks ();
+			}
+	// Update is called once per frame
+	void Update () {
+
+		if (Input.GetMouseButtonDown(0) && !WebViewTest.ismoreGamesShowing) {
+
+			MovementControl( Input.mousePosition);
+		}
+	}
+
+
+	void MovementControl(Vector2 position){
+
+		if( Btn_Buy_NoAds.GetScreenRect().Contains(position) && Btn_Buy_NoAds.gameObject.activeInHierarchy ){	
+			GoogleIAB.purchaseProduct ("com.daldalor.donttapthewrongguy.noads","payload that gets stored and returned");
+			print ("Btn_Buy_NoAdds Is Released");
+		}	
+		if( Btn_Buy_UnLckAllTrucks.GetScreenRect().Contains(position) && Btn_Buy_UnLckAllTrucks.gameObject.activeInHierarchy ){			
+			print ("Btn_Buy_UnLckAllTrucks Is Released");
+			GoogleIAB.purchaseProduct ("com.daldalor.hilltransporter3d.unlockalltrucks","payload that gets stored and returned");					
+		}
+		if( Btn_Buy_UnLckLvlnTrucks.GetScreenRect().Contains(position) && Btn_Buy_UnLckLvlnTrucks.gameObject.activeInHierarchy ){			
+			print ("Btn_Buy_UnLckLvlnTrucks Is Released");
+			GoogleIAB.purchaseProduct ("com.daldalor.hilltransporter3d.unlockalltrucksandlevels","payload that gets stored and returned");					
+		}
+	}
+
+
+	void purchaseSucceededEvent( GooglePurchase purchase )
+	{
+		if (purchase.productId == "com.daldalor.donttapthewrongguy.noads") {
+			PlayerPrefs.SetString(gameEnum.NoAds, "true");
+			Btn_Buy_NoAds.gameObject.SetActive(false );
+		} 
+		if (purchase.productId == "com.daldalor.hilltransporter3d.unlockalltrucks") {
+			PlayerPrefs.SetString(gameEnum.Bike2UnLocked, "true");
+			PlayerPrefs.SetString(gameEnum.Bike3UnLocked, "true");
+			PlayerPrefs.SetString(gameEnum.Bike4UnLocked, "true");
+			PlayerPrefs.SetString(gameEnum.Bike5UnLocked, "true");
+			Btn_Buy_UnLckAllTrucks.gameObject.SetActive(false );
+		} 
+		if (purchase.productId == "com.daldalor.hilltransporter3d.unlockalltrucksandlevels") {
+			PlayerPrefs.SetString(gameEnum.Bike2UnLocked, "true");
+			PlayerPrefs.SetString(gameEnum.Bike3UnLocked, "true");
+			PlayerPrefs.SetString(gameEnum.Bike4UnLocked, "true");
+			PlayerPrefs.SetString(gameEnum.Bike5UnLocked, "true");
+			Btn_Buy_UnLckLvlnTrucks.gameObject.SetActive(false );
+		} 
+		checkLocks ();
+
+	}
+
+	void purchaseFailedEvent( string error, int err)
+	{
+		string[] skus=new string[]{
+			"com.daldalor.donttapthewrongguy.noads",
+			"com.daldalor.donttapthewrongguy.noads",
+			"com.daldalor.donttapthewrongguy.noads"
+		};
+		GoogleIAB.queryInventory(skus);
+	}
+	void queryInventoryFailedEvent(string error)
+	{
+
+	}
+	void queryInventorySucceededEvent( List<GooglePurchase> purchases, List<GoogleSkuInfo> skus )
+	{
+		Debug.Log( string.Format( "queryInventorySucceededEvent. total purchases: {0}, total skus: {1}", purchases.Count, skus.Count ) );
+		Prime31.Utils.logObject( purchases );
+		Prime31.Utils.logObject( skus );
+
+		foreach (GooglePurchase purchase in purchases) {
+			if (purchase.productId == "com.daldalor.donttapthewrongguy.noads") {
+				PlayerPrefs.SetString(gameEnum.NoAds, "true");
+			} 
+			if (purchase.productId == "com.daldalor.hilltransporter3d.unlockalltrucks") {
+				PlayerPrefs.SetString(gameEnum.Bike2UnLocked, "true");
+				PlayerPrefs.SetString(gameEnum.Bike3UnLocked, "true");
+				PlayerPrefs.SetString(gameEnum.Bike4UnLocked, "true");
+				PlayerPrefs.SetString(gameEnum.Bike5UnLocked, "true");
+				Btn_Buy_UnLckAllTrucks.gameObject.SetActive(false );
+			} 
+			if (purchase.productId == "com.daldalor.hilltransporter3d.unlockalltrucksandlevels") {
+				PlayerPrefs.SetString(gameEnum.Bike2UnLocked, "true");
+				PlayerPrefs.SetString(gameEnum.Bike3UnLocked, "true");
+				PlayerPrefs.SetString(gameEnum.Bike4UnLocked, "true");
+				PlayerPrefs.SetString(gameEnum.Bike5UnLocked, "true");
+				Btn_Buy_UnLckLvlnTrucks.gameObject.SetActive(false );
+			} 
+		}
+		checkLocks ();
+	}
+
+	void checkLocks(){
+		if (PlayerPrefs.GetString (gameEnum.NoAds) == "true") {
+			Btn_Buy_NoAds.gameObject.SetActive(false );
+		} 
+		if (PlayerPrefs.GetString (gameEnum.Bike2UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Bike3UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Bike4UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Bike5UnLocked) == "true") {
+			Btn_Buy_UnLckAllTrucks.gameObject.SetActive(false );
+		} 
+		if (PlayerPrefs.GetString (gameEnum.Bike2UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Bike3UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Bike4UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Bike5UnLocked) == "true" && PlayerPrefs.GetInt ("currentLevel") >= 10) {
+			Btn_Buy_UnLckAllTrucks.gameObject.SetActive(false );
+			Btn_Buy_UnLckLvlnTrucks.gameObject.SetActive(false );
+		} 
+	}
+}
