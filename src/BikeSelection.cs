@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BikeSelection : MonoBehaviour
+{
+	// The level picked on the bike-selection screen.
+	public static int levelselected;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class mynewmeu : MonoBehaviour
+{
+	public static int LevelNum;
+}
