@@ -228,8 +228,8 @@ namespace UnityEngine
 	// first frame and Update on every frame; then the Invoke'd methods and coroutines whose time has come run.
 	public static class PlayerLoop
 	{
-		public const float deltaTime = 1f / 32;
-		public static float time;
+		const float deltaTime = 1f / 32;
+		static float time;
 		static List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
 
 		internal static void After(float seconds, Action action)
