@@ -94,11 +94,11 @@ public class ApplyDifficulty : MonoBehaviour
 		for (int i = 0; i < 8; i++)
 		{
 			yield return new WaitForSeconds(0.5f);
-			if ((bool)GameObject.Find("newenemy2(Clone)"))
+			if (GameObject.Find("newenemy2(Clone)"))
 			{
 				UnityEngine.Object.Destroy(GameObject.Find("newenemy2(Clone)"));
 			}
-			if ((bool)GameObject.Find("newenemy3(Clone)"))
+			if (GameObject.Find("newenemy3(Clone)"))
 			{
 				UnityEngine.Object.Destroy(GameObject.Find("newenemy3(Clone)"));
 			}
