@@ -47,16 +47,16 @@ public class GSConfig : MonoBehaviour
         if (PlayerPrefs.GetInt (gameEnum.Score_High) >= 500) {
             PlayGameServices.unlockAchievement(ACH_1, true);
 		}
-		if( PlayerPrefs.GetInt("BestScore") >= 1000){
+		if( PlayerPrefs.GetInt(gameEnum.Score_High) >= 1000){
             PlayGameServices.unlockAchievement(ACH_2, true);
 		}
-		if( PlayerPrefs.GetInt("BestScore") >= 2000){
+		if( PlayerPrefs.GetInt(gameEnum.Score_High) >= 2000){
             PlayGameServices.unlockAchievement(ACH_3, true);
 		}
-		if( PlayerPrefs.GetInt("BestScore") >= 3000){
+		if( PlayerPrefs.GetInt(gameEnum.Score_High) >= 3000){
             PlayGameServices.unlockAchievement(ACH_4, true);
 		}
-		if( PlayerPrefs.GetInt("BestScore") > 5000){
+		if( PlayerPrefs.GetInt(gameEnum.Score_High) > 5000){
             PlayGameServices.unlockAchievement(ACH_5, true);
 		}
         }

@@ -1,7 +1,7 @@
 // The PlayerPrefs keys of the game.
 public class gameEnum
 {
-	// The best score: GSConfig reads it as Score_High and as "BestScore", one value under two names.
+	// The best score, which GSConfig checks for achievements.
 	public static string Score_High = "BestScore";
 	public static string NoAds = "NoAds";
 	public static string Bike2UnLocked = "Bike2UnLocked";
